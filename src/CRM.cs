@@ -1,6 +1,7 @@
 namespace TELTAVIOManagement
 {
     using System;
+    using System.Globalization;
     using System.IO;
     using System.Linq;
 
@@ -24,15 +25,15 @@ namespace TELTAVIOManagement
             if (mode == "c")
             {
                 Console.WriteLine("\nPlease Fill in the Following Fields. All with * are mandatory.\n");
-                // The same rules as New Customer: a whole number, or any character that is not a
-                // letter or digit, is rejected and the customer is left as it was.
+                // The same rules as New Customer: an empty answer, a whole number, or any character
+                // that is not a letter or digit, is rejected and the customer is left as it was.
                 string[] prompts = { "Title*: ", "First Name*: ", "Last Name*: " };
                 string[] names = new string[3];
                 for (int i = 0; i < 3; i++)
                 {
                     Console.Write(prompts[i]);
                     names[i] = Console.ReadLine();
-                    if (Int32.TryParse(names[i], out int same) | names[i].Any(ch => !Char.IsLetterOrDigit(ch)))
+                    if (names[i] == "" | Int32.TryParse(names[i], out int same) | names[i].Any(ch => !Char.IsLetterOrDigit(ch)))
                     {
                         Console.WriteLine("\nInvalid Input.\n");
                         return;
@@ -50,7 +51,7 @@ namespace TELTAVIOManagement
                 try
                 {
                     Console.Write("D.O.B*: ");
-                    dob = Convert.ToDateTime(Console.ReadLine()).Date.ToString("dd/MM/yyyy");
+                    dob = Convert.ToDateTime(Console.ReadLine(), new CultureInfo("en-GB")).Date.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                 }
                 catch
                 {

@@ -1,6 +1,7 @@
 namespace TELTAVIO
 {
     using System;
+    using System.Globalization;
     using System.IO;
     using System.Text.RegularExpressions;
     using System.Linq;
@@ -53,7 +54,14 @@ namespace TELTAVIO
             }
             // Setting the window size throws when the console cannot be resized to 200 columns by
             // 33 rows, for example when output is redirected.
-            Console.SetWindowSize(200, 33);
+            try
+            {
+                Console.SetWindowSize(200, 33);
+            }
+            catch (Exception e) when (e is IOException || e is ArgumentOutOfRangeException)
+            {
+                // The console then keeps its own size.
+            }
             bool system_run = true;
             // The main menu repeats until a submenu or this menu sets system_run to false after a
             // Q.
@@ -105,9 +113,9 @@ namespace TELTAVIO
                                 break;
                             }
                             // Any character that is not a letter or digit is rejected, including
-                            // spaces and punctuation, so "Mrs." fails. An empty string has no
-                            // characters and passes this check.
-                            bool title_check = title.Any(ch => !Char.IsLetterOrDigit(ch));
+                            // spaces and punctuation, so "Mrs." fails. An empty title is rejected
+                            // too, as the field is mandatory.
+                            bool title_check = title == "" | title.Any(ch => !Char.IsLetterOrDigit(ch));
                             if (title_check == true)
                             {
                                 Console.WriteLine("\nInvalid Input.\n");
@@ -121,7 +129,7 @@ namespace TELTAVIO
                                 Console.WriteLine("\nInvalid Input.\n");
                                 break;
                             }
-                            bool first_check = first_Name.Any(ch => !Char.IsLetterOrDigit(ch));
+                            bool first_check = first_Name == "" | first_Name.Any(ch => !Char.IsLetterOrDigit(ch));
                             if (first_check == true)
                             {
                                 Console.WriteLine("\nInvalid Input.\n");
@@ -135,7 +143,7 @@ namespace TELTAVIO
                                 Console.WriteLine("\nInvalid Input.\n");
                                 break;
                             }
-                            bool last_check = last_Name.Any(ch => !Char.IsLetterOrDigit(ch));
+                            bool last_check = last_Name == "" | last_Name.Any(ch => !Char.IsLetterOrDigit(ch));
                             if (last_check == true)
                             {
                                 Console.WriteLine("\nInvalid Input.\n");
@@ -172,17 +180,17 @@ namespace TELTAVIO
                                 try
                                 {
                                     Console.Write("D.O.B*: ");
-                                    // Convert.ToDateTime parses with the current culture and
-                                    // throws FormatException on unreadable text. The catch below
-                                    // turns that into the format message.
-                                    DateTime date = Convert.ToDateTime(Console.ReadLine());
+                                    // Convert.ToDateTime parses day first with the en-GB culture,
+                                    // whatever the machine's culture, and throws FormatException on
+                                    // unreadable text. The catch below turns that into the format
+                                    // message.
+                                    DateTime date = Convert.ToDateTime(Console.ReadLine(), new CultureInfo("en-GB"));
                                     // Dropping the time part means input such as "01/02/2000
                                     // 15:00" is saved as a date only.
                                     date = date.Date;
-                                    // In a custom format string, "/" is replaced by the current
-                                    // culture's date separator, so the stored text follows the
-                                    // machine's locale.
-                                    c.Consumer(title, first_Name, last_Name, gendering, date.ToString("dd/MM/yyyy"));
+                                    // The invariant culture keeps "/" as the date separator, so the
+                                    // stored text is the same on every machine.
+                                    c.Consumer(title, first_Name, last_Name, gendering, date.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                                 }
                                 catch
                                 {

@@ -20,7 +20,7 @@ namespace TELTAVIO.Tests
 
         public string Read(string file) => File.ReadAllText(Path.Combine(root, "Data", file));
 
-        public string Run(string input)
+        public string Run(string input, string lang = "en_GB.UTF-8")
         {
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TELTAVIO.exe");
             var start = new ProcessStartInfo("mono", "\"" + exe + "\"")
@@ -31,7 +31,7 @@ namespace TELTAVIO.Tests
                 UseShellExecute = false,
             };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            start.EnvironmentVariables["LANG"] = "en_GB.UTF-8";
+            start.EnvironmentVariables["LANG"] = lang;
             using (Process program = Process.Start(start))
             {
                 program.StandardInput.Write(input.Replace("\n", Environment.NewLine));

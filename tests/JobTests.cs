@@ -43,15 +43,17 @@ namespace TELTAVIO.Tests
         {
             var desk = Seeded();
             Assert.Contains("ID 6", desk.Run("a\nb\nDr\nAmy\nWong\nfemale\n2/3/1999\nq\n"));
-            Assert.Equal(Customers + "6,Dr,Amy,Wong,Female,02/03/1999\n", desk.Read("customers.csv"));
+            // A month-first machine culture still reads the D.O.B day first.
+            desk.Run("a\nb\nMr\nTom\nHill\nmale\n25/12/2001\nq\n", "en_US.UTF-8");
+            Assert.Equal(Customers + "6,Dr,Amy,Wong,Female,02/03/1999\n7,Mr,Tom,Hill,Male,25/12/2001\n", desk.Read("customers.csv"));
         }
 
         [Fact]
         public void Modify_customer()
         {
             var desk = Seeded();
-            desk.Run("a\nc\n1\nMrs\nJane\nDoe\nOTHER\n01/01/2000\nq\n");
-            Assert.Equal(Customers.Replace("1,Mr,John,Smith,Male,15/03/1990", "1,Mrs,Jane,Doe,Other,01/01/2000"), desk.Read("customers.csv"));
+            desk.Run("a\nc\n1\nMrs\nJane\nDoe\nOTHER\n31/01/2000\nq\n", "en_US.UTF-8");
+            Assert.Equal(Customers.Replace("1,Mr,John,Smith,Male,15/03/1990", "1,Mrs,Jane,Doe,Other,31/01/2000"), desk.Read("customers.csv"));
         }
 
         [Fact]
