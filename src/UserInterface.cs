@@ -176,7 +176,7 @@ namespace TELTAVIO
                                 }
                                 // The result of the parse is not checked. This depends on the
                                 // three names above matching members of Customer.Gender.
-                                bool converted = Enum.TryParse(gender,out Customer.Gender gendering);
+                                Enum.TryParse(gender,out Customer.Gender gendering);
                                 try
                                 {
                                     Console.Write("D.O.B*: ");
@@ -210,9 +210,8 @@ namespace TELTAVIO
                             // the submenu.
                             if (converter == true)
                             {
-                                int temp = Convert.ToInt32(remember);
                                 // The mode string "c" tells GetCustomer to run its modify path.
-                                updatecustomer.GetCustomer(temp, modify);
+                                updatecustomer.GetCustomer(result, modify);
                             }
                             else
                             {
@@ -234,7 +233,6 @@ namespace TELTAVIO
                             bool converter = Int32.TryParse(remember, out int result);
                             if (converter == true)
                             {
-                                result = Convert.ToInt32(remember);
                                 // save_key_customer is reset to "NO" before each delete.
                                 // GetCustomer can change it, and SaveDeletedCustomer then acts on
                                 // the value it ends up with.
@@ -328,13 +326,10 @@ namespace TELTAVIO
                                 Console.WriteLine("\nInvalid Input. Input must be 3 numbers followed by 3 letters.\n");
                                 break;
                             }
-                            string reg = registration;
                             Console.Write("Make*: ");
                             string make = Console.ReadLine();
-                            string Make = make;
                             Console.Write("Model*: ");
                             string model = Console.ReadLine();
-                            string Model = model;
                             Console.Write("Year*: ");
                             string year = Console.ReadLine();
                             // Int32.TryParse accepts a sign or surrounding whitespace, so the
@@ -351,7 +346,7 @@ namespace TELTAVIO
                             Console.Write("Vehicle Grade* (Economy, Family, Commercial, Luxury or Custom): ");
                             Vehicle.VehicleGrade grade;
                             
-                            string vehicle_grade = Convert.ToString(Console.ReadLine());
+                            string vehicle_grade = Console.ReadLine();
                             vehicle_grade = vehicle_grade.ToLower();
                             // The grade is matched without regard to case. Custom is accepted here
                             // but is not a grade the vehicle keeps; see the Custom branch below.
@@ -388,7 +383,7 @@ namespace TELTAVIO
                             
                             // The parse result is ignored. The names above must match members of
                             // Vehicle.VehicleGrade.
-                            bool convertedGrade = Enum.TryParse(vehicle_grade, out grade);
+                            Enum.TryParse(vehicle_grade, out grade);
                             // These are the defaults for the fixed grades. Every fixed grade gets
                             // 4 seats and the colour Black.
                             int NumbSeats = 4;
@@ -399,24 +394,24 @@ namespace TELTAVIO
                             if (grade == Vehicle.VehicleGrade.Economy)
                             {
                                 // Economy is the only fixed grade given an automatic transmission.
-                                v.Vehicles(reg, grade, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Petrol, false, false, Drate, Colour);
+                                v.Vehicles(registration, grade, make, model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Petrol, false, false, Drate, Colour);
                             }
                             else if (grade == Vehicle.VehicleGrade.Family)
                             {
                                 Drate += 30;
-                                v.Vehicles(reg, grade, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Petrol, false, false, Drate, Colour);
+                                v.Vehicles(registration, grade, make, model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Petrol, false, false, Drate, Colour);
                             }
                             else if (grade == Vehicle.VehicleGrade.Commercial)
                             {
                                 Drate += 70;
                                 // Commercial is the only fixed grade stored with both GPS and
                                 // sunroof set to true.
-                                v.Vehicles(reg, grade, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Petrol, true, true, Drate, Colour);
+                                v.Vehicles(registration, grade, make, model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Petrol, true, true, Drate, Colour);
                             }
                             else if (grade == Vehicle.VehicleGrade.Luxury)
                             {
                                 Drate += 80;
-                                v.Vehicles(reg, grade, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Diesel, false, false, Drate, Colour);
+                                v.Vehicles(registration, grade, make, model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Diesel, false, false, Drate, Colour);
                             }
                             else if (grade == Vehicle.VehicleGrade.Custom)
                             {
@@ -424,7 +419,7 @@ namespace TELTAVIO
                                 // belong to one of the four fixed grades.
                                 Console.Write("Vehicle Grade* (Economy, Family, Commercial, Luxury): ");
                                 Vehicle.VehicleGrade gradeC;
-                                string vehicle_gradeC = Convert.ToString(Console.ReadLine());
+                                string vehicle_gradeC = Console.ReadLine();
                                 vehicle_gradeC = vehicle_gradeC.ToLower();
                                 if (vehicle_gradeC != "economy" && vehicle_gradeC != "family" && vehicle_gradeC != "commercial" && vehicle_gradeC != "luxury")
                                 {
@@ -452,7 +447,7 @@ namespace TELTAVIO
                                 }
                                 // The parse result is ignored. Rejected input has already left
                                 // through the break above.
-                                bool convertedGrade2 = Enum.TryParse(vehicle_gradeC, out gradeC);
+                                Enum.TryParse(vehicle_gradeC, out gradeC);
                                 Console.Write("Number of Seats*: ");
                                 string NumbSeatsC = Console.ReadLine();
                                 bool NumbSeatsCB = Int32.TryParse(NumbSeatsC, out int ye);
@@ -517,11 +512,11 @@ namespace TELTAVIO
                                             {
                                                 // The two booleans are GPS then sunroof, the same
                                                 // order as the fleet file columns.
-                                                v.Vehicles(reg, gradeC, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Petrol, true, true, Drate, Colour);
+                                                v.Vehicles(registration, gradeC, make, model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Petrol, true, true, Drate, Colour);
                                             }
                                             else if (SunroofC == "NO")
                                             {
-                                                v.Vehicles(reg, gradeC, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Petrol, true, false, Drate, Colour);
+                                                v.Vehicles(registration, gradeC, make, model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Petrol, true, false, Drate, Colour);
                                             }
                                             else 
                                             {
@@ -536,11 +531,11 @@ namespace TELTAVIO
                                             SunroofC = SunroofC.ToUpper();
                                             if (SunroofC == "YES")
                                             {
-                                                v.Vehicles(reg, gradeC, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Petrol, false, true, Drate, Colour);
+                                                v.Vehicles(registration, gradeC, make, model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Petrol, false, true, Drate, Colour);
                                             }
                                             else if (SunroofC == "NO")
                                             {
-                                                v.Vehicles(reg, gradeC, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Petrol, false, false, Drate, Colour);
+                                                v.Vehicles(registration, gradeC, make, model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Petrol, false, false, Drate, Colour);
                                             } 
                                             else 
                                             {
@@ -566,11 +561,11 @@ namespace TELTAVIO
                                             SunroofC = SunroofC.ToUpper();
                                             if (SunroofC == "YES")
                                             {
-                                                v.Vehicles(reg, gradeC, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Diesel, true, true, Drate, Colour);
+                                                v.Vehicles(registration, gradeC, make, model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Diesel, true, true, Drate, Colour);
                                             }
                                             else if (SunroofC == "NO")
                                             {
-                                                v.Vehicles(reg, gradeC, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Diesel, true, false, Drate, Colour);
+                                                v.Vehicles(registration, gradeC, make, model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Diesel, true, false, Drate, Colour);
                                             } 
                                             else 
                                             {
@@ -585,11 +580,11 @@ namespace TELTAVIO
                                             SunroofC = SunroofC.ToUpper();
                                             if (SunroofC == "YES")
                                             {
-                                                v.Vehicles(reg, gradeC, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Diesel, false, true, Drate, Colour);
+                                                v.Vehicles(registration, gradeC, make, model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Diesel, false, true, Drate, Colour);
                                             }
                                             else if (SunroofC == "NO")
                                             {
-                                                v.Vehicles(reg, gradeC, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Diesel, false, false, Drate, Colour);
+                                                v.Vehicles(registration, gradeC, make, model, Year, NumbSeats, Vehicle.TransmissionType.Manual, Vehicle.FuelType.Diesel, false, false, Drate, Colour);
                                             }
                                             else
                                             {
@@ -626,11 +621,11 @@ namespace TELTAVIO
                                             SunroofC = SunroofC.ToUpper();
                                             if (SunroofC == "YES")
                                             {
-                                                v.Vehicles(reg, gradeC, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Petrol, true, true, Drate, Colour);
+                                                v.Vehicles(registration, gradeC, make, model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Petrol, true, true, Drate, Colour);
                                             }
                                             else if (SunroofC == "NO")
                                             {
-                                                v.Vehicles(reg, gradeC, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Petrol, true, false, Drate, Colour);
+                                                v.Vehicles(registration, gradeC, make, model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Petrol, true, false, Drate, Colour);
                                             } 
                                             else 
                                             {
@@ -645,11 +640,11 @@ namespace TELTAVIO
                                             SunroofC = SunroofC.ToUpper();
                                             if (SunroofC == "YES")
                                             {
-                                                v.Vehicles(reg, gradeC, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Petrol, false, true, Drate, Colour);
+                                                v.Vehicles(registration, gradeC, make, model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Petrol, false, true, Drate, Colour);
                                             }
                                             else if (SunroofC == "NO")
                                             {
-                                                v.Vehicles(reg, gradeC, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Petrol, false, false, Drate, Colour);
+                                                v.Vehicles(registration, gradeC, make, model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Petrol, false, false, Drate, Colour);
                                             }
                                             else 
                                             {
@@ -675,11 +670,11 @@ namespace TELTAVIO
                                             SunroofC = SunroofC.ToUpper();
                                             if (SunroofC == "YES")
                                             {
-                                                v.Vehicles(reg, gradeC, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Diesel, true, true, Drate, Colour);
+                                                v.Vehicles(registration, gradeC, make, model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Diesel, true, true, Drate, Colour);
                                             }
                                             else if (SunroofC == "NO")
                                             {
-                                                v.Vehicles(reg, gradeC, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Diesel, true, false, Drate, Colour);
+                                                v.Vehicles(registration, gradeC, make, model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Diesel, true, false, Drate, Colour);
                                             } 
                                             else 
                                             {
@@ -694,11 +689,11 @@ namespace TELTAVIO
                                             SunroofC = SunroofC.ToUpper();
                                             if (SunroofC == "YES")
                                             {
-                                                v.Vehicles(reg, gradeC, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Diesel, false, true, Drate, Colour);
+                                                v.Vehicles(registration, gradeC, make, model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Diesel, false, true, Drate, Colour);
                                             }
                                             else if (SunroofC == "NO")
                                             {
-                                                v.Vehicles(reg, gradeC, Make, Model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Diesel, false, false, Drate, Colour);
+                                                v.Vehicles(registration, gradeC, make, model, Year, NumbSeats, Vehicle.TransmissionType.Automatic, Vehicle.FuelType.Diesel, false, false, Drate, Colour);
                                             }
                                             else 
                                             {
@@ -859,7 +854,7 @@ namespace TELTAVIO
                         {
                             Rental R = new Rental();
                             Console.Write("\nEnter what you would like to search: ");
-                            string Search_Entitiy = Convert.ToString(Console.ReadLine());
+                            string Search_Entitiy = Console.ReadLine();
                             // The search text is passed through unchanged, with no trimming or
                             // case change.
                             R.Search_Term_Process(Search_Entitiy);
