@@ -33,7 +33,7 @@ namespace TELTAVIOManagement
                 {
                     Console.Write(prompts[i]);
                     names[i] = Console.ReadLine();
-                    if (names[i] == "" | Int32.TryParse(names[i], out int same) | names[i].Any(ch => !Char.IsLetterOrDigit(ch)))
+                    if (names[i] == "" | Int32.TryParse(names[i], out _) | names[i].Any(ch => !Char.IsLetterOrDigit(ch)))
                     {
                         Console.WriteLine("\nInvalid Input.\n");
                         return;

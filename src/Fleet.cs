@@ -55,7 +55,7 @@ namespace TELTAVIOManagement
                 {
                     Console.Write(prompts[i]);
                     fields[4 + i] = Console.ReadLine();
-                    if (Int32.TryParse(fields[4 + i], out int same) == false | fields[4 + i].Any(ch => !Char.IsLetterOrDigit(ch)))
+                    if (Int32.TryParse(fields[4 + i], out _) == false | fields[4 + i].Any(ch => !Char.IsLetterOrDigit(ch)))
                     {
                         Console.WriteLine("\nInvalid Input. Input can only be numeric.\n");
                         return;
@@ -92,7 +92,7 @@ namespace TELTAVIOManagement
                 }
                 Console.Write("Daily Rate*: ");
                 string rate = Console.ReadLine();
-                if (Int32.TryParse(rate, out int you) == false | rate.Any(ch => !Char.IsLetterOrDigit(ch)))
+                if (Int32.TryParse(rate, out _) == false | rate.Any(ch => !Char.IsLetterOrDigit(ch)))
                 {
                     Console.WriteLine("\nInvalid Input. Input can only be numeric.\n");
                     return;
@@ -100,7 +100,7 @@ namespace TELTAVIOManagement
                 fields[10] = Convert.ToString(Convert.ToDouble(rate));
                 Console.Write("Colour: ");
                 string colour = Console.ReadLine();
-                if (Int32.TryParse(colour, out int youa) | colour.Any(ch => !Char.IsLetterOrDigit(ch)))
+                if (Int32.TryParse(colour, out _) | colour.Any(ch => !Char.IsLetterOrDigit(ch)))
                 {
                     Console.WriteLine("\nInvalid Input. Input can only be letters.\n");
                     return;

@@ -103,10 +103,9 @@ namespace TELTAVIO
                             Customer c = new Customer();
                             Console.Write("Title*: ");
                             string title = Console.ReadLine();
-                            int same;
                             // A title that parses as a whole number is rejected. A leading sign or
                             // surrounding spaces still count as a number to Int32.TryParse.
-                            bool num = Int32.TryParse(title, out same);
+                            bool num = Int32.TryParse(title, out _);
                             if (num == true)
                             {
                                 Console.WriteLine("\nInvalid Input.\n");
@@ -123,7 +122,7 @@ namespace TELTAVIO
                             }
                             Console.Write("First Name*: ");
                             string first_Name = Console.ReadLine();
-                            bool name_num = Int32.TryParse(first_Name, out same);
+                            bool name_num = Int32.TryParse(first_Name, out _);
                             if (name_num == true)
                             {
                                 Console.WriteLine("\nInvalid Input.\n");
@@ -137,7 +136,7 @@ namespace TELTAVIO
                             }
                             Console.Write("Last Name*: ");
                             string last_Name = Console.ReadLine();
-                            bool name_num2 = Int32.TryParse(last_Name, out same);
+                            bool name_num2 = Int32.TryParse(last_Name, out _);
                             if (name_num2 == true)
                             {
                                 Console.WriteLine("\nInvalid Input.\n");
@@ -335,7 +334,7 @@ namespace TELTAVIO
                             // Int32.TryParse accepts a sign or surrounding whitespace, so the
                             // character check beside it is what rejects inputs such as "-2000".
                             // Any number of digits within Int32 range passes.
-                            bool year_bool = Int32.TryParse(year, out int yes);
+                            bool year_bool = Int32.TryParse(year, out _);
                             bool year_check = year.Any(ch => !Char.IsLetterOrDigit(ch));
                             if (year_bool == false | year_check == true)
                             {
@@ -450,7 +449,7 @@ namespace TELTAVIO
                                 Enum.TryParse(vehicle_gradeC, out gradeC);
                                 Console.Write("Number of Seats*: ");
                                 string NumbSeatsC = Console.ReadLine();
-                                bool NumbSeatsCB = Int32.TryParse(NumbSeatsC, out int ye);
+                                bool NumbSeatsCB = Int32.TryParse(NumbSeatsC, out _);
                                 // The character check rejects signs and spaces that Int32.TryParse
                                 // would allow. Zero seats passes both checks.
                                 bool NumbSeatsCC = NumbSeatsC.Any(ch => !Char.IsLetterOrDigit(ch));
@@ -464,7 +463,7 @@ namespace TELTAVIO
                                 string DrateC = Console.ReadLine();
                                 // The rate is checked as an integer, so a decimal such as "49.50"
                                 // is rejected. A whole number is then stored as a double.
-                                bool DrateCB = Int32.TryParse(DrateC, out int you);
+                                bool DrateCB = Int32.TryParse(DrateC, out _);
                                 bool DrateCC = DrateC.Any(ch => !Char.IsLetterOrDigit(ch));
                                 if (DrateCB == false | DrateCC == true)
                                 {
@@ -476,7 +475,7 @@ namespace TELTAVIO
                                 string colourC = Console.ReadLine();
                                 // A purely numeric colour is rejected, as is any colour with a
                                 // space or symbol. An empty colour passes and is stored empty.
-                                bool colourB = Int32.TryParse(colourC, out int youa);
+                                bool colourB = Int32.TryParse(colourC, out _);
                                 bool colourCC = colourC.Any(ch => !Char.IsLetterOrDigit(ch));
                                 if (colourB == true | colourCC == true)
                                 {
