@@ -79,13 +79,12 @@ namespace TELTAVIOManagement
                 string registration = Console.ReadLine().ToUpper();
                 Fleet F = new Fleet();
                 Rental R = new Rental();
-                // True from Vehicle_matcher means no vehicle has this registration, and false from
-                // Rental_matcher means the vehicle already has a rental row.
-                if (F.Vehicle_matcher(registration) == true)
+                // False from Not_Rented means the vehicle already has a rental row.
+                if (F.Not_In_Fleet(registration) == true)
                 {
                     Console.WriteLine("\nNot in range - Please try another registration.");
                 }
-                else if (R.Rental_matcher(registration) == false)
+                else if (R.Not_Rented(registration) == false)
                 {
                     Console.WriteLine("\nCannot rent vehicle, it is currently being rented.");
                 }

@@ -10,12 +10,12 @@ namespace TELTAVIOManagement
         public string save_key = "NO";
 
         // True means that NO vehicle in the fleet has this registration.
-        public bool Vehicle_matcher(string registration)
+        public bool Not_In_Fleet(string registration)
         {
             return !File.ReadAllLines(@"..\..\..\Data\fleet.csv").Skip(1).Any(line => line.Split(',')[0] == registration);
         }
 
-        public void IsRented(string registration, string mode)
+        public void Modify_or_Delete(string registration, string mode)
         {
             string[] lines = File.ReadAllLines(@"..\..\..\Data\fleet.csv");
             // First throws when no vehicle has this registration, and Main's catch reports that as
@@ -23,7 +23,7 @@ namespace TELTAVIOManagement
             string row = lines.Skip(1).First(line => line.Split(',')[0] == registration);
             int index = Array.IndexOf(lines, row);
             Rental R = new Rental();
-            if (R.Rental_matcher(registration) == false)
+            if (R.Not_Rented(registration) == false)
             {
                 Console.WriteLine("\nVehicle {0} is currently being rented and cannot be modified or deleted.\n", registration);
                 return;

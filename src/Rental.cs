@@ -17,7 +17,7 @@ namespace TELTAVIOManagement
         }
 
         // True means the registration has no rental row, so the vehicle is free to rent.
-        public bool Rental_matcher(string registration)
+        public bool Not_Rented(string registration)
         {
             return !File.ReadAllLines(@"..\..\..\Data\rentals.csv").Skip(1).Any(line => line.Split(',')[0] == registration);
         }

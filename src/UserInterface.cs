@@ -294,10 +294,9 @@ namespace TELTAVIO
                             // pattern, and it keeps stored registrations in capitals for later
                             // exact matches.
                             registration = registration.ToUpper();
-                            // The message below shows that false from Vehicle_matcher means the
-                            // registration already exists. This duplicate check runs before the
-                            // format checks, on the upper-cased text.
-                            bool check_empty = f.Vehicle_matcher(registration);
+                            // This duplicate check runs before the format checks, on the
+                            // upper-cased text.
+                            bool check_empty = f.Not_In_Fleet(registration);
                             if (check_empty == false)
                             {
                                 Console.WriteLine("Cannot add vehicle. This registration is already existent in the system.");
@@ -726,8 +725,8 @@ namespace TELTAVIO
                         }else if (fleet_management == "c")
                         {
 
-                            // Modify and delete rely on IsRented to find the vehicle and to act on
-                            // it; "c" and "d" pick the action.
+                            // Modify and delete rely on Modify_or_Delete to find the vehicle and to
+                            // act on it; "c" and "d" pick the action.
                             Fleet mod = new Fleet();
                             Console.Write("What is the Registration of the vehicle you would like to modify? ");
                             string regist = Console.ReadLine();
@@ -739,7 +738,7 @@ namespace TELTAVIO
                                 // save_key is reset to "NO" before the lookup, which can change
                                 // it. Save_file then decides on the value it ends up with.
                                 mod.save_key = "NO";
-                                mod.IsRented(regist, "c");
+                                mod.Modify_or_Delete(regist, "c");
                                 mod.Save_file(mod.save_key);
                             }
                             catch
@@ -755,9 +754,9 @@ namespace TELTAVIO
                             regist = regist.ToUpper();
                             try
                             {
-                                // The "d" mode of IsRented handles delete. Save_file then writes
-                                // according to del.save_key.
-                                del.IsRented(regist, "d");
+                                // The "d" mode of Modify_or_Delete handles delete. Save_file then
+                                // writes according to del.save_key.
+                                del.Modify_or_Delete(regist, "d");
                                 del.Save_file(del.save_key);
                             }
                             catch
@@ -806,24 +805,22 @@ namespace TELTAVIO
                             string Returner = Console.ReadLine();
                             Returner = Returner.ToUpper();
                             Fleet F = new Fleet();
-                            // Here true from Vehicle_matcher means no vehicle with this
-                            // registration exists, the reverse of how the result reads as a name.
-                            bool iseligible = F.Vehicle_matcher(Returner);
-                            if (iseligible == true)
+                            bool not_in_fleet = F.Not_In_Fleet(Returner);
+                            if (not_in_fleet == true)
                             {
                                 Console.WriteLine("\nNot in range - Please try another registration.");
                             }
-                            else if (iseligible == false)
+                            else if (not_in_fleet == false)
                             {
                                 Rental Returned = new Rental();
-                                // Rental_matcher returning true means the registration has no
+                                // Not_Rented returning true means the registration has no
                                 // rental row, so there is nothing to return.
-                                bool isRent = Returned.Rental_matcher(Returner);
-                                if (isRent == true)
+                                bool not_rented = Returned.Not_Rented(Returner);
+                                if (not_rented == true)
                                 {
                                     Console.WriteLine("\nCannot return vehicle, it is currently not being rented.");
                                 }
-                                else if (isRent == false)
+                                else if (not_rented == false)
                                 {
                                     // Removing the rental row for the registration is what makes
                                     // the vehicle count as returned.
