@@ -850,10 +850,10 @@ namespace TELTAVIO
                         {
                             Rental R = new Rental();
                             Console.Write("\nEnter what you would like to search: ");
-                            string Search_Entitiy = Console.ReadLine();
+                            string Search_Term = Console.ReadLine();
                             // The search text is passed through unchanged, with no trimming or
                             // case change.
-                            R.Search_Term_Process(Search_Entitiy);
+                            R.Search_Term_Process(Search_Term);
                         }else if(rental_management == "q")
                         {
                             rec = false;
