@@ -23,7 +23,7 @@ namespace TELTAVIOManagement
         {
             string[] lines = File.ReadAllLines(@"..\..\..\Data\customers.csv");
             // The new ID is one above the highest ID in the file, so the ID of a deleted customer
-            // is never given out again. The first customer gets ID 1.
+            // is only given out again when it was the highest. The first customer gets ID 1.
             int ID = lines.Skip(1).Select(line => Convert.ToInt32(line.Split(',')[0])).DefaultIfEmpty(0).Max() + 1;
             File.AppendAllText(@"..\..\..\Data\customers.csv", String.Join(",", ID, title, first_Name, last_Name, gender, dob) + Environment.NewLine);
             Console.WriteLine("\nCustomer {0} {1} has been added with ID {2}.\n", first_Name, last_Name, ID);
